@@ -1,0 +1,9 @@
+// Stand-in for UnityEngine.Camera: no renderer; keeps its settings.
+namespace UnityEngine
+{
+	public class Camera : Behaviour
+	{
+		public int cullingMask { get; set; } = -1;
+		public float orthographicSize { get; set; } = 1f;
+	}
+}

@@ -1,0 +1,10 @@
+// Stand-in for UnityEngine.Collider: a point at its transform, with an optional radius.
+namespace UnityEngine
+{
+	public class Collider : Component
+	{
+		public bool enabled { get; set; } = true;
+		public bool isTrigger { get; set; }
+		public float radius { get; set; }
+	}
+}

@@ -1,0 +1,44 @@
+// Stand-in for UnityEngine.Random.
+namespace UnityEngine
+{
+	public static class Random
+	{
+		static System.Random random = new System.Random();
+
+		public static void InitState(int seed)
+		{
+			random = new System.Random(seed);
+		}
+
+		/// <summary>
+		/// The upper bound is exclusive for whole numbers.
+		/// </summary>
+		public static int Range(int min, int max)
+		{
+			return max <= min ? min : random.Next(min, max);
+		}
+
+		/// <summary>
+		/// Both bounds are inclusive for floats.
+		/// </summary>
+		public static float Range(float min, float max)
+		{
+			return min + (float)random.NextDouble() * (max - min);
+		}
+
+		public static float value { get { return (float)random.NextDouble(); } }
+
+		public static Vector3 insideUnitSphere
+		{
+			get
+			{
+				while (true)
+				{
+					var v = new Vector3(Range(-1f, 1f), Range(-1f, 1f), Range(-1f, 1f));
+					if (v.sqrMagnitude <= 1f)
+						return v;
+				}
+			}
+		}
+	}
+}

@@ -1,0 +1,27 @@
+// Stand-in for UnityEngine.TextAsset.
+using System.Text;
+
+namespace UnityEngine
+{
+	public class TextAsset : Object
+	{
+		readonly byte[] _bytes;
+
+		public TextAsset() : this(string.Empty)
+		{
+		}
+
+		public TextAsset(string text)
+		{
+			_bytes = Encoding.UTF8.GetBytes(text);
+		}
+
+		internal TextAsset(byte[] bytes)
+		{
+			_bytes = bytes;
+		}
+
+		public string text { get { return Encoding.UTF8.GetString(_bytes); } }
+		public byte[] bytes { get { return _bytes; } }
+	}
+}

@@ -1,0 +1,7 @@
+// Stand-in for UnityEngine.WaitForEndOfFrame.
+namespace UnityEngine
+{
+	public sealed class WaitForEndOfFrame : YieldInstruction
+	{
+	}
+}

@@ -1,0 +1,7 @@
+// Stand-in for UnityEngine.YieldInstruction.
+namespace UnityEngine
+{
+	public class YieldInstruction
+	{
+	}
+}
