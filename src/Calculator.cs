@@ -25,4 +25,18 @@ public static class Calculator
 			return result;
 		return (T)Enum.Parse(typeof(T), "None");
 	}
+
+	/// <summary>
+	/// The kind the player keeps for an item the lucky shop draws.
+	/// </summary>
+	public static NewItemKind ToNewItemKind(ItemKind itemKind)
+	{
+		switch (itemKind)
+		{
+			case ItemKind.ExpItem: return NewItemKind.Exp70;
+			case ItemKind.ExpBigItem: return NewItemKind.Exp200;
+			case ItemKind.WorkmanshipItem: return NewItemKind.Workmanship70;
+			default: return NewItemKind.Workmanship200;
+		}
+	}
 }

@@ -1,0 +1,5 @@
+public enum MoneyKind
+{
+	Gold,
+	Jewel,
+}
