@@ -1,0 +1,9 @@
+/// <summary>
+/// The exchange shop's tabs.
+/// </summary>
+public enum ExchangeUnitKind
+{
+	Fuel,
+	Gold,
+	Jewel,
+}
