@@ -3,7 +3,8 @@
 // Instantiate. Not a Unity API.
 //
 // A view file has one object a line; two more spaces of indentation make a child of the line above:
-//   Name: ComponentType OtherComponentType arrayField=3 inactive
+//   Name: ComponentType OtherComponentType arrayField=3 valueField=Text inactive
+// field=N gives an array field its length; for a field of text, number or enum type it sets the value.
 // A field left unset is bound to a child named after it when there is one, else gets a new blank child
 // (array elements are named field0, field1, ...). Lines starting with # are comments.
 using System;
@@ -54,7 +55,7 @@ namespace UnityEngine
 						if (token == "inactive")
 							go.active = false;
 						else if (token.Contains("="))
-							lengths[go][token.Split('=')[0]] = int.Parse(token.Split('=')[1]);
+							SetValue(go, token.Split('=')[0], token.Split('=')[1], lengths[go]);
 						else
 							go.AddComponent(ResolveType(token));
 					}
@@ -72,6 +73,19 @@ namespace UnityEngine
 			if (!asset && root.activeInHierarchy)
 				PlayerLoop.Activate(root);
 			return root;
+		}
+
+		static void SetValue(GameObject go, string name, string value, Dictionary<string, int> lengths)
+		{
+			foreach (Component c in go.components)
+				foreach (FieldInfo field in SerializedFields(c.GetType()))
+					if (field.Name == name && !field.FieldType.IsArray)
+					{
+						Type type = field.FieldType;
+						field.SetValue(c, type.IsEnum ? Enum.Parse(type, value) : Convert.ChangeType(value, type, System.Globalization.CultureInfo.InvariantCulture));
+						return;
+					}
+			lengths[name] = int.Parse(value);
 		}
 
 		/// <summary>
