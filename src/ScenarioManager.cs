@@ -417,7 +417,7 @@ public class ScenarioManager : MonoBehaviour {
                     }
                     StartMission(missionID);
                 }
-            } ,BackgroundKind.Map1));
+            } ,_backgroundKind));
     }
 
     public void EndMission()
