@@ -1,0 +1,3 @@
+public class EventScenario23 : Scenario
+{
+}

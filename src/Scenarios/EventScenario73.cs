@@ -1,0 +1,3 @@
+public class EventScenario73 : Scenario
+{
+}

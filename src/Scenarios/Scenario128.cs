@@ -1,0 +1,3 @@
+public class Scenario128 : Scenario
+{
+}

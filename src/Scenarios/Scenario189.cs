@@ -1,0 +1,3 @@
+public class Scenario189 : Scenario
+{
+}

@@ -1,0 +1,3 @@
+public class Scenario2 : Scenario
+{
+}

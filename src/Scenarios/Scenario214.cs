@@ -1,0 +1,3 @@
+public class Scenario214 : Scenario
+{
+}

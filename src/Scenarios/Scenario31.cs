@@ -1,0 +1,3 @@
+public class Scenario31 : Scenario
+{
+}

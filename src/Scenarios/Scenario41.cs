@@ -1,0 +1,3 @@
+public class Scenario41 : Scenario
+{
+}

@@ -1,0 +1,3 @@
+public class Scenario7 : Scenario
+{
+}

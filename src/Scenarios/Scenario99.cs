@@ -1,0 +1,3 @@
+public class Scenario99 : Scenario
+{
+}

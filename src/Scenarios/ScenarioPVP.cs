@@ -1,0 +1,3 @@
+public class ScenarioPVP : Scenario
+{
+}
