@@ -39,4 +39,39 @@ public static class Calculator
 			default: return NewItemKind.Workmanship200;
 		}
 	}
+
+	/// <summary>
+	/// The gear families' prefab names, each family a run of 20 template ids; a name is also the gear's text key.
+	/// </summary>
+	private static readonly string[] _gearFamilies = { "Falcon", "Hornet", "Raven", "Titan", "Phantom", "Wyvern" };
+
+	private static readonly Color[] _assembleColors = { Color.white, Color.green, Color.blue, Color.red, Color.yellow };
+
+	public static string GetGearTypeIconName(PlaneInfo planeInfo)
+	{
+		return "Type_" + planeInfo.planeType;
+	}
+
+	/// <summary>
+	/// The type's initial and the template id, e.g. F-001.
+	/// </summary>
+	public static string GetCodeName(PlaneInfo planeInfo)
+	{
+		return planeInfo.planeType.ToString().Substring(0, 1) + "-" + planeInfo.planeKind.ToString("000");
+	}
+
+	public static string TemplateIDToPrefabName(int templateID)
+	{
+		return _gearFamilies[Math.Min((templateID - 1) / 20, _gearFamilies.Length - 1)];
+	}
+
+	public static Color GearAssembleCountToColor(int assembleCount)
+	{
+		return _assembleColors[Math.Min(assembleCount, _assembleColors.Length - 1)];
+	}
+
+	public static string GearGradeSpriteNmae(int assembleCount)
+	{
+		return "Grade_" + Math.Min(assembleCount, _assembleColors.Length - 1);
+	}
 }

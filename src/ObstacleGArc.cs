@@ -37,6 +37,7 @@ public class ObstacleGArc : Obstacle
 			{
 				index = Random.Range(0, _installPillar.childCount);
 			}
+			list.Add(index);
 			
 			if(!_turrents[i].gameObject.activeSelf) 
 				Exploder.ExploderUtils.SetActiveRecursively(_turrents[i].gameObject, true);

@@ -34,7 +34,7 @@ namespace Brasavel
 		public double exp;
 		public Dictionary<string, int> items = new Dictionary<string, int>();
 		public DailyMission dailyMission;
-		public string planes = "[]";
+		public List<PlaneInfo> planes = new List<PlaneInfo>();
 		public int currentPlaneUID;
 
 		[JsonInclude] private string _weekAttendance = "{\"WeekAttendance\":[]}";

@@ -153,5 +153,10 @@ namespace UnityEngine
 		{
 			return PlayerLoop.SceneObjects().FirstOrDefault(g => g.name == name && g.activeInHierarchy);
 		}
+
+		public static GameObject[] FindGameObjectsWithTag(string tag)
+		{
+			return PlayerLoop.SceneObjects().Where(g => g.tag == tag && g.activeInHierarchy).ToArray();
+		}
 	}
 }

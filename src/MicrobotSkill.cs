@@ -1,0 +1,6 @@
+/// <summary>
+/// The Microbot skill; its play is mission content that no file holds.
+/// </summary>
+public class MicrobotSkill : Skill
+{
+}
