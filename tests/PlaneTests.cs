@@ -58,7 +58,7 @@ public class PlaneTests : GameTest
 		Assert.Equal(3f, rocket.continueTime, 4);
 		Assert.Equal(SkillType.Energy, SkillManager.instance.GetSkillInfo(SkillKind.ShockWave).skillType);
 		Assert.Equal(SkillType.Etc, SkillManager.instance.GetSkillInfo(SkillKind.Empty).skillType);
-		Assert.Equal(24, System.Enum.GetValues(typeof(SkillKind)).Length);
+		Assert.Equal(SkillType.Subtype, SkillManager.instance.GetSkillInfo(SkillKind.Twins).skillType);
 
 		Skill flare = SkillManager.instance.GetSkillInstance(SkillKind.Flare);
 		Assert.IsType<FlareSkill>(flare);
@@ -120,6 +120,8 @@ public class PlaneTests : GameTest
 		LoadTables();
 		var popup = Build<EnemyInfoPopupGUI>("Popup: EnemyInfoPopupGUI _skillIcons=4 inactive");
 		PlaneInfo info = PlaneManager.instance.GetPlaneInfo(41);
+		List<PlaneInfo> all = Enumerable.Range(1, 122).Select(PlaneManager.instance.GetPlaneInfo).ToList();
+		Assert.Contains(all.Take(110), p => p.gearClass == GearClass.P);
 
 		popup.SetGearInfo(true, info);
 		Assert.True(popup.gameObject.activeSelf);
@@ -294,8 +296,8 @@ public class PlaneTests : GameTest
 	public void HangarTurnsTheCameraToTouchAndGoesBackToMain()
 	{
 		var cam = Build<CamControl>("Camera: CamControl");
-		Hangar hangar = State<Hangar>(GameState.Hangar);
-		LobbyState main = State<LobbyState>(GameState.Main);
+		var hangar = Build<Hangar>("Hangar: Hangar gameState=Hangar");
+		var main = Build<LobbyState>("Main: LobbyState gameState=Main");
 
 		StateBase.SwitchState(GameState.Hangar);
 		Assert.True(hangar.gameObject.activeSelf);
@@ -304,16 +306,6 @@ public class PlaneTests : GameTest
 		hangar.SendMessage("MainButton");
 		Assert.Same(main, StateBase.currentState);
 		Assert.False(hangar.gameObject.activeSelf);
-	}
-
-	static T State<T>(GameState gameState) where T : StateBase
-	{
-		var go = new GameObject(typeof(T).Name);
-		go.SetActive(false);
-		T state = go.AddComponent<T>();
-		state.gameState = gameState;
-		go.SetActive(true);
-		return state;
 	}
 
 	/// <summary>
