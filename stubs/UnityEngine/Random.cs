@@ -11,11 +11,13 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// The upper bound is exclusive for whole numbers.
+		/// The upper bound is exclusive for whole numbers; a range given upside down runs from min down to max + 1.
 		/// </summary>
 		public static int Range(int min, int max)
 		{
-			return max <= min ? min : random.Next(min, max);
+			if (max < min)
+				return min - random.Next(0, min - max);
+			return max == min ? min : random.Next(min, max);
 		}
 
 		/// <summary>
