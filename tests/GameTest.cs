@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
 using Xunit;
@@ -31,6 +32,19 @@ public abstract class GameTest : IDisposable
 		if (Directory.Exists(dataPath))
 			Directory.Delete(dataPath, true);
 		Assert.Empty(thrown);
+	}
+
+	protected static Dictionary<string, object> Json(string text)
+	{
+		return Brasavel.MsJson.Deserialize(text) as Dictionary<string, object>;
+	}
+
+	/// <summary>
+	/// A design table as shipped in src/Resources/Design.
+	/// </summary>
+	protected static Dictionary<string, object> Table(string name)
+	{
+		return Json(Resources.Load<TextAsset>("Design/DualX_Design_Database - " + name).text);
 	}
 
 	protected static T Build<T>(string view)

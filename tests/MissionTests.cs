@@ -7,16 +7,6 @@ using Xunit;
 
 public class MissionTests : GameTest
 {
-	static Dictionary<string, object> Json(string text)
-	{
-		return MsJson.Deserialize(text) as Dictionary<string, object>;
-	}
-
-	static Dictionary<string, object> Table(string name)
-	{
-		return Json(Resources.Load<TextAsset>("Design/DualX_Design_Database - " + name).text);
-	}
-
 	/// <summary>
 	/// The shipped tables with the logged-in profile's progress.
 	/// </summary>

@@ -7,11 +7,6 @@ using Xunit;
 
 public class PlaneTests : GameTest
 {
-	static Dictionary<string, object> Table(string name)
-	{
-		return MsJson.Deserialize(Resources.Load<TextAsset>("Design/DualX_Design_Database - " + name).text) as Dictionary<string, object>;
-	}
-
 	static SoundManager LoadTables()
 	{
 		PlaneManager.instance.Init(Table("D_Gear"));

@@ -75,14 +75,13 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// Destroys every object of the scene at once, for a host that starts over.
+		/// Destroys every object of the scene at once, also those that scripts make while being destroyed, for a host
+		/// that starts over.
 		/// </summary>
 		public static void Reset()
 		{
-			foreach (GameObject go in scene.ToList())
-				if (go.transform.parent == null)
-					DestroyNow(go);
-			scene.Clear();
+			while (scene.Count > 0)
+				DestroyNow(scene.Find(g => g.transform.parent == null) ?? scene[0]);
 			coroutines.Clear();
 			destroys.Clear();
 			awoken.Clear();
