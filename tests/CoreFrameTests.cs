@@ -175,4 +175,17 @@ public class CoreFrameTests : GameTest
 		Assert.Null(obstacle.resetGameObject);
 		Assert.InRange(placed.eulerAngles.z, 0f, 180.01f);
 	}
+
+	[Fact]
+	public void SwitchingToAStateTheSceneDoesNotHoldIsLoggedAndKeepsTheCurrentOne()
+	{
+		Build<DuelX.CamControl>("Camera: DuelX.CamControl");
+		var hangar = Build<DuelX.Hangar>("Hangar: DuelX.Hangar gameState=Hangar");
+		DuelX.StateBase.SwitchState(GameState.Hangar);
+
+		DuelX.StateBase.SwitchState(GameState.Option);
+		Assert.Contains(Debug.TakeLog(), line => line.Contains("Option"));
+		Assert.Same(hangar, DuelX.StateBase.currentState);
+		Assert.True(hangar.gameObject.activeSelf);
+	}
 }
