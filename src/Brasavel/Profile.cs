@@ -36,6 +36,7 @@ namespace Brasavel
 		public DailyMission dailyMission;
 		public List<PlaneInfo> planes = new List<PlaneInfo>();
 		public int currentPlaneUID;
+		public GambleSystem gamble = new GambleSystem();
 
 		[JsonInclude] private string _weekAttendance = "{\"WeekAttendance\":[]}";
 		[JsonInclude] private string _scenarioDatas = "{\"SceanrioData\":{}}";

@@ -86,6 +86,9 @@ namespace DuelX
         void ResetGUIState()
         {
             var system = GambleSystem.instance;
+            _lockBox.SetActive(system.isLock);
+            _gambleGearContain[1].SetActive(!system.isLock);
+            _gambleItemContain[1].SetActive(!system.isLock);
         }
 
         public void SetRefreshTimeAndGUI(DateTime time)

@@ -1,0 +1,35 @@
+using UnityEngine;
+
+namespace DuelX
+{
+	/// <summary>
+	/// The scenario map state: a chapter's map of missions. A chosen mission's popup lists its enemies, and
+	/// pressing one shows its info in the enemy popup.
+	/// </summary>
+	public class ScenarioMap : StateBase
+	{
+		public EnemyInfoPopupGUI _enemyInfoPopupGUI;
+		public ScenarioChapterGUI _chapter1;
+
+		public override void Enter()
+		{
+			gameObject.SetActive(true);
+			SoundManager.instance.PlayBGMAndEffect(gameState);
+		}
+
+		public override void Exit()
+		{
+			gameObject.SetActive(false);
+		}
+
+		public override void Pause()
+		{
+			gameObject.SetActive(false);
+		}
+
+		public override void Resume()
+		{
+			gameObject.SetActive(true);
+		}
+	}
+}
