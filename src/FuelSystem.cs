@@ -28,6 +28,7 @@ public class FuelSystem : MonoBehaviour
 	public System.Action<int> setAddFuelNextTime;
 
 	private float _elapsed;
+	private int _raisedNextTime = -1;
 
 	public int fuelCount
 	{
@@ -56,7 +57,6 @@ public class FuelSystem : MonoBehaviour
 		if (Profile.instance == null)
 			return;
 
-		int before = addFuelNextTime;
 		if (fuelCount >= maxFuel)
 		{
 			_elapsed = 0f;
@@ -71,7 +71,10 @@ public class FuelSystem : MonoBehaviour
 			}
 		}
 
-		if (addFuelNextTime != before && setAddFuelNextTime != null)
-			setAddFuelNextTime(addFuelNextTime);
+		if (addFuelNextTime != _raisedNextTime && setAddFuelNextTime != null)
+		{
+			_raisedNextTime = addFuelNextTime;
+			setAddFuelNextTime(_raisedNextTime);
+		}
 	}
 }
