@@ -9,9 +9,13 @@ public class ScenarioChapterGUI : MonoBehaviour
 	public UIScrollView _mapScrollView;
 	public ScenarioStageGUI _scenarioInfoGUI;
 
+	/// <summary>
+	/// Opens the mark's mission when the player may play it.
+	/// </summary>
 	public void MissionButton(GameObject mark)
 	{
 		SoundManager.instance.PlayButtonSound();
-		_scenarioInfoGUI.ShowStage(mark.name);
+		if (ScenarioManager.instance.CheckScenarioOpenState(mark.name))
+			_scenarioInfoGUI.ShowStage(mark.name);
 	}
 }

@@ -33,6 +33,7 @@ public class ScenarioStageGUI : MonoBehaviour, IPopup
 	public void StartButton()
 	{
 		SoundManager.instance.PlayButtonSound();
+		ScenarioManager.instance.currentScenarioStep = ScenarioManager.instance.scenarioInfo[_missionID].scenarioStep;
 		ScenarioManager.instance.PlayMission(_missionID);
 	}
 

@@ -214,13 +214,15 @@ public class HangarTests : GameTest
 		ScenarioManager manager = ScenarioManager.instance;
 		manager.InitScenarioTable(Table("D_Scenario"), Table("D_StarScore"));
 		manager.InitScenarioPlayerLocalAndCloudData(MsJson.Deserialize(Profile.instance.ScenarioDatas) as Dictionary<string, object>);
-		manager.scenarioInfo["2"].enemys = "4,0,130,41";
+		manager.scenarioInfo["1"].enemys = "4,0,130,41";
 		var map = Build<ScenarioMap>("Map: DuelX.ScenarioMap gameState=ScenarioMap\n  _enemyInfoPopupGUI: EnemyInfoPopupGUI _skillIcons=4 inactive\n  _chapter1: ScenarioChapterGUI\n"
 			+ "    _scenarioInfoGUI: ScenarioStageGUI inactive\n      _enemyListGUI: EnemyListGUI\n        _enemyListCam: UIDraggableCamera UIViewport\n        _cellPrefab: EnemyCellGUI UIDragCamera UISprite");
 		StateBase.SwitchState(GameState.ScenarioMap);
 		Assert.True(map.gameObject.activeSelf);
 
 		map._chapter1.MissionButton(new GameObject("2"));
+		Assert.Equal(0, PopupManager.getInstance.GetStackCount());
+		map._chapter1.MissionButton(new GameObject("1"));
 		ScenarioStageGUI stage = map._chapter1._scenarioInfoGUI;
 		Assert.Same(stage, PopupManager.getInstance.GetTop());
 		List<Transform> cells = stage._enemyListGUI._table.GetChildList();
@@ -235,6 +237,7 @@ public class HangarTests : GameTest
 		Assert.Equal(Color.white, cell.GetComponent<UISprite>().color);
 
 		stage.SendMessage("StartButton");
-		Assert.IsType<Scenario2>(manager.currentMission);
+		Assert.IsType<Scenario1>(manager.currentMission);
+		Assert.Equal(ScenarioStep.ScenarioStep1, manager.currentScenarioStep);
 	}
 }

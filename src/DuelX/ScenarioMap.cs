@@ -31,5 +31,11 @@ namespace DuelX
 		{
 			gameObject.SetActive(true);
 		}
+
+		public void BackButton()
+		{
+			SoundManager.instance.PlayButtonSound();
+			SwitchState(GameState.Main);
+		}
 	}
 }
