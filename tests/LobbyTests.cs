@@ -58,7 +58,7 @@ public class LobbyTests : GameTest
 		ScenarioManager.instance.InitScenarioPlayerLocalAndCloudData(Json(Profile.instance.ScenarioDatas));
 		Profile.instance.dailyMission = new DailyMission { kind = DailyMissionKind.OpenLuckyGear, date = System.DateTime.Today.ToString("yyyy-MM-dd"), count = 2, maxCount = 3 };
 		StateBase.SwitchState(GameState.Main);
-		Assert.Equal(new[] { "1", "45", "Bob", "Open lucky gear\n2/3" }, new[] { main._playerLevel.text, main._playerExp.text, main._playerName.text, main._dailyMsExp.text });
+		Assert.Equal(new[] { "1", "45", "Bob", "Open Lucky Gear\n2/3" }, new[] { main._playerLevel.text, main._playerExp.text, main._playerName.text, main._dailyMsExp.text });
 		Assert.False(main._dailyMsRwdBtn.activeSelf);
 		Assert.Same(SoundManager.instance._lobbyBGM, SoundManager.instance._bgmAudioSource.clip);
 		Assert.Same(PlaneInventory.instance.currentPlaneInfo, PlayFighterManager.instance.player.planeInfo);
@@ -125,6 +125,7 @@ public class LobbyTests : GameTest
 		StateBase.SwitchState(GameState.Main);
 		Profile.instance.dailyMission.count = 3;
 		main.Resume();
+		Assert.True(main._dailyMsRwdBtn.activeSelf);
 		int gold = Profile.instance.gold;
 		main.GetDailyReward();
 		main.GetDailyReward();
