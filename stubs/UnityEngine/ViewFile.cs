@@ -4,7 +4,8 @@
 //
 // A view file has one object a line; two more spaces of indentation make a child of the line above:
 //   Name: ComponentType OtherComponentType arrayField=3 valueField=Text inactive
-// field=N gives an array field its length; for a field of text, number or enum type it sets the value.
+// field=N gives an array field its length; for a field of text, number or enum type it sets the value;
+// field=@Name points a reference field at the object of that name in the view, field=null leaves it unset.
 // A field left unset is bound to a child named after it when there is one, else gets a new blank child
 // (array elements are named field0, field1, ...). Lines starting with # are comments.
 using System;
@@ -30,6 +31,7 @@ namespace UnityEngine
 			PlayerLoop.buildingAsset = asset;
 			PlayerLoop.deferAwake = true;
 			var lengths = new Dictionary<GameObject, Dictionary<string, int>>();
+			var references = new List<KeyValuePair<GameObject, string[]>>();
 			var stack = new List<KeyValuePair<int, GameObject>>();
 			GameObject root = null;
 			try
@@ -54,12 +56,16 @@ namespace UnityEngine
 					{
 						if (token == "inactive")
 							go.active = false;
+						else if (token.Contains("=@"))
+							references.Add(new KeyValuePair<GameObject, string[]>(go, token.Split(new[] { "=@" }, StringSplitOptions.None)));
 						else if (token.Contains("="))
 							SetValue(go, token.Split('=')[0], token.Split('=')[1], lengths[go]);
 						else
 							go.AddComponent(ResolveType(token));
 					}
 				}
+				foreach (var reference in references)
+					SetReference(reference.Key, reference.Value[0], root.transform.Hierarchy().First(t => t.gameObject.name == reference.Value[1]).gameObject);
 				var filled = new HashSet<Component>();
 				foreach (GameObject go in lengths.Keys.ToList())
 					foreach (Component c in go.components.ToList())
@@ -79,13 +85,21 @@ namespace UnityEngine
 		{
 			foreach (Component c in go.components)
 				foreach (FieldInfo field in SerializedFields(c.GetType()))
-					if (field.Name == name && !field.FieldType.IsArray)
+					if (field.Name == name && !field.FieldType.IsArray && !typeof(Object).IsAssignableFrom(field.FieldType))
 					{
 						Type type = field.FieldType;
 						field.SetValue(c, type.IsEnum ? Enum.Parse(type, value) : Convert.ChangeType(value, type, System.Globalization.CultureInfo.InvariantCulture));
 						return;
 					}
-			lengths[name] = int.Parse(value);
+			lengths[name] = value == "null" ? -1 : int.Parse(value);
+		}
+
+		static void SetReference(GameObject go, string name, GameObject target)
+		{
+			foreach (Component c in go.components)
+				foreach (FieldInfo field in SerializedFields(c.GetType()))
+					if (field.Name == name)
+						field.SetValue(c, field.FieldType == typeof(GameObject) ? (object)target : target.GetComponent(field.FieldType));
 		}
 
 		/// <summary>
@@ -120,7 +134,7 @@ namespace UnityEngine
 				object value = field.GetValue(component);
 				if (typeof(Object).IsAssignableFrom(type))
 				{
-					if (ReferenceEquals(value, null))
+					if (ReferenceEquals(value, null) && !(lengths.TryGetValue(field.Name, out int unset) && unset < 0))
 						field.SetValue(component, Blank(type, component.transform, field.Name, allLengths, chain, filled));
 				}
 				else if (type.IsArray && typeof(Object).IsAssignableFrom(type.GetElementType()))

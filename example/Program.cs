@@ -1,0 +1,84 @@
+// The host's part, as the engine would do it: builds the scene's objects from Scene.view, starts the game, runs
+// frames, and reads typed lines:
+//   click <object> <method> [<argument>]
+//                             the tap NGUI would deliver to the named active object; the argument is an
+//                             object's name, or a number
+//   input <object> <text>     typing into the named object's text field
+//   key <KeyCode>             a key press
+//   frames <n>                runs n frames
+//   show                      prints the active labels' texts and the log since the last show
+//   quit
+// At the end of input it shows the screen and stops. PERSISTENT_DATA_PATH picks the save folder.
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+
+public static class Program
+{
+	static bool quit;
+
+	public static void Main()
+	{
+		Application.quitting += () => quit = true;
+		ViewFile.Build(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Scene.view")));
+		PlayerLoop.RunFrames(2);
+
+		string line;
+		while (!quit && (line = Console.ReadLine()) != null)
+		{
+			string[] words = line.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+			if (words.Length == 0 || words[0].StartsWith("#"))
+				continue;
+			Console.WriteLine("> " + line.Trim());
+			switch (words[0])
+			{
+				case "click":
+					int number;
+					object argument = words.Length < 4 ? null : int.TryParse(words[3], out number) ? (object)number : Find(words[3]);
+					Find(words[1])?.SendMessage(words[2], argument);
+					PlayerLoop.RunFrame();
+					break;
+				case "input":
+					UIInput field = Find(words[1])?.GetComponent<UIInput>();
+					if (field != null)
+						field.value = string.Join(" ", words.Skip(2));
+					break;
+				case "key":
+					Input.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), words[1]));
+					PlayerLoop.RunFrame();
+					break;
+				case "frames":
+					PlayerLoop.RunFrames(int.Parse(words[1]));
+					break;
+				case "show":
+					Show();
+					break;
+				case "quit":
+					quit = true;
+					break;
+				default:
+					Console.WriteLine("? " + words[0]);
+					break;
+			}
+		}
+		Show();
+	}
+
+	static GameObject Find(string name)
+	{
+		GameObject found = UnityEngine.Object.FindObjectsOfType<Transform>().Select(t => t.gameObject).FirstOrDefault(g => g.name == name);
+		if (found == null)
+			Console.WriteLine("no active object " + name);
+		return found;
+	}
+
+	static void Show()
+	{
+		foreach (UILabel label in UnityEngine.Object.FindObjectsOfType<UILabel>())
+			if (label.text.Length > 0)
+				Console.WriteLine("  [" + label.transform.parent?.name + "/" + label.name + " " + label.GetHashCode() + "] " + label.text.Replace("\n", " / "));
+		foreach (string log in Debug.TakeLog())
+			Console.WriteLine("  log: " + log);
+	}
+}
