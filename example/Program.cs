@@ -77,7 +77,7 @@ public static class Program
 	{
 		foreach (UILabel label in UnityEngine.Object.FindObjectsOfType<UILabel>())
 			if (label.text.Length > 0)
-				Console.WriteLine("  [" + label.transform.parent?.name + "/" + label.name + " " + label.GetHashCode() + "] " + label.text.Replace("\n", " / "));
+				Console.WriteLine("  [" + label.name + "] " + label.text.Replace("\n", " / "));
 		foreach (string log in Debug.TakeLog())
 			Console.WriteLine("  log: " + log);
 	}
