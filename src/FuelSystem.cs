@@ -54,9 +54,6 @@ public class FuelSystem : MonoBehaviour
 
 	void Update()
 	{
-		if (Profile.instance == null)
-			return;
-
 		if (fuelCount >= maxFuel)
 		{
 			_elapsed = 0f;

@@ -5,13 +5,6 @@ namespace UnityEngine
 	{
 		public AudioClip clip { get; set; }
 		public bool isPlaying { get; private set; }
-		public float volume { get; set; } = 1f;
-		public bool loop { get; set; }
-
-		/// <summary>
-		/// The last clip played as a one-shot.
-		/// </summary>
-		public AudioClip lastOneShot { get; private set; }
 
 		public void Play()
 		{
@@ -25,7 +18,6 @@ namespace UnityEngine
 
 		public void PlayOneShot(AudioClip clip)
 		{
-			lastOneShot = clip;
 		}
 	}
 }

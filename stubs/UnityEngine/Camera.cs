@@ -4,6 +4,5 @@ namespace UnityEngine
 	public class Camera : Behaviour
 	{
 		public int cullingMask { get; set; } = -1;
-		public float orthographicSize { get; set; } = 1f;
 	}
 }

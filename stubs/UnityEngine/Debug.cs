@@ -12,7 +12,6 @@ namespace UnityEngine
 		public static void LogWarning(object message) { lines.Add("Warning: " + message); }
 		public static void LogError(object message) { lines.Add("Error: " + message); }
 		public static void LogException(Exception exception) { lines.Add("Exception: " + exception); }
-		public static void LogFormat(string format, params object[] args) { Log(string.Format(format, args)); }
 
 		/// <summary>
 		/// The lines logged since the last call, for the host. Not a Unity API.

@@ -28,12 +28,6 @@ namespace UnityEngine
 				PlayerLoop.Register(this);
 		}
 
-		public GameObject(string name, params Type[] components) : this(name)
-		{
-			foreach (Type t in components)
-				AddComponent(t);
-		}
-
 		public Transform transform { get { return _transform; } }
 
 		public GameObject gameObject { get { return this; } }
@@ -47,11 +41,6 @@ namespace UnityEngine
 		public bool activeInHierarchy
 		{
 			get { return active && !destroyed && (_transform.parent == null || _transform.parent.gameObject.activeInHierarchy); }
-		}
-
-		public bool CompareTag(string tag)
-		{
-			return this.tag == tag;
 		}
 
 		public void SetActive(bool value)
@@ -103,11 +92,6 @@ namespace UnityEngine
 			return components.FirstOrDefault(type.IsInstanceOfType);
 		}
 
-		public T[] GetComponents<T>()
-		{
-			return components.OfType<T>().ToArray();
-		}
-
 		public T GetComponentInChildren<T>(bool includeInactive = false)
 		{
 			return GetComponentsInChildren<T>(includeInactive).FirstOrDefault();
@@ -131,10 +115,12 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// Calls the named method, private ones too, on every component of this object, as the host's taps do.
+		/// Calls the named method, private ones too, on every component of this active object, as the host's taps do.
 		/// </summary>
 		public void SendMessage(string methodName, object value = null)
 		{
+			if (!activeInHierarchy)
+				return;
 			bool received = false;
 			foreach (Component c in components.ToArray())
 			{
@@ -149,14 +135,14 @@ namespace UnityEngine
 				Debug.LogError("SendMessage " + methodName + " has no receiver on " + name);
 		}
 
-		public static GameObject Find(string name)
-		{
-			return PlayerLoop.SceneObjects().FirstOrDefault(g => g.name == name && g.activeInHierarchy);
-		}
-
 		public static GameObject[] FindGameObjectsWithTag(string tag)
 		{
 			return PlayerLoop.SceneObjects().Where(g => g.tag == tag && g.activeInHierarchy).ToArray();
+		}
+
+		public static GameObject Find(string name)
+		{
+			return PlayerLoop.SceneObjects().FirstOrDefault(g => g.name == name && g.activeInHierarchy);
 		}
 	}
 }

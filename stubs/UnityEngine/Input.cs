@@ -17,7 +17,6 @@ namespace UnityEngine
 		}
 
 		public static bool GetKeyUp(KeyCode key) { return pressed.Contains(key); }
-		public static bool GetKeyDown(KeyCode key) { return pressed.Contains(key); }
 
 		internal static void BeginFrame()
 		{

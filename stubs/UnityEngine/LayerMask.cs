@@ -16,10 +16,5 @@ namespace UnityEngine
 		{
 			return string.IsNullOrEmpty(layerName) ? -1 : Array.IndexOf(names, layerName);
 		}
-
-		public static string LayerToName(int layer)
-		{
-			return layer >= 0 && layer < names.Length ? names[layer] : string.Empty;
-		}
 	}
 }

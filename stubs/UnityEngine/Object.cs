@@ -67,16 +67,6 @@ namespace UnityEngine
 				PlayerLoop.ScheduleDestroy(obj, Time.time + t);
 		}
 
-		public static void DestroyImmediate(Object obj)
-		{
-			if (!IsNull(obj))
-				PlayerLoop.DestroyNow(obj);
-		}
-
-		public static void DontDestroyOnLoad(Object target)
-		{
-		}
-
 		public static Object Instantiate(Object original)
 		{
 			if (original is GameObject go)

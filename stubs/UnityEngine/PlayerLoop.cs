@@ -13,6 +13,7 @@ namespace UnityEngine
 		static readonly List<GameObject> scene = new List<GameObject>();
 		static readonly HashSet<Component> awoken = new HashSet<Component>();
 		static readonly HashSet<Component> started = new HashSet<Component>();
+		static readonly HashSet<Component> enabled = new HashSet<Component>();
 		static readonly List<Coroutine> coroutines = new List<Coroutine>();
 		static readonly List<KeyValuePair<Object, float>> destroys = new List<KeyValuePair<Object, float>>();
 		internal static bool buildingAsset;
@@ -86,6 +87,7 @@ namespace UnityEngine
 			destroys.Clear();
 			awoken.Clear();
 			started.Clear();
+			enabled.Clear();
 			exceptions.Clear();
 			Time.time = 0f;
 			Time.frameCount = 0;
@@ -110,8 +112,14 @@ namespace UnityEngine
 		{
 			if (awoken.Add(c))
 				Call(c, "Awake");
-			if (c is Behaviour b && b.enabled && c.gameObject.activeInHierarchy)
+			if (c is Behaviour b && b.enabled && c.gameObject.activeInHierarchy && enabled.Add(c))
 				Call(c, "OnEnable");
+		}
+
+		static void Disable(Component c)
+		{
+			if (enabled.Remove(c))
+				Call(c, "OnDisable");
 		}
 
 		internal static void Activate(GameObject go)
@@ -131,8 +139,7 @@ namespace UnityEngine
 					{
 						if (c is MonoBehaviour m)
 							StopCoroutines(m, null);
-						if (c is Behaviour b && b.enabled)
-							Call(c, "OnDisable");
+						Disable(c);
 					}
 		}
 
@@ -141,11 +148,7 @@ namespace UnityEngine
 			if (value)
 				Awaken(b);
 			else
-			{
-				if (b is MonoBehaviour m)
-					StopCoroutines(m, null);
-				Call(b, "OnDisable");
-			}
+				Disable(b);
 		}
 
 		internal static void ScheduleDestroy(Object obj, float at)
@@ -181,13 +184,9 @@ namespace UnityEngine
 		{
 			if (c.destroyed)
 				return;
-			if (c.gameObject.activeInHierarchy && awoken.Contains(c))
-			{
-				if (c is MonoBehaviour m)
-					StopCoroutines(m, null);
-				if (c is Behaviour b && b.enabled)
-					Call(c, "OnDisable");
-			}
+			if (c is MonoBehaviour m)
+				StopCoroutines(m, null);
+			Disable(c);
 			if (awoken.Contains(c))
 				Call(c, "OnDestroy");
 			c.destroyed = true;

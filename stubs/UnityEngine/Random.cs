@@ -28,8 +28,6 @@ namespace UnityEngine
 			return min + (float)random.NextDouble() * (max - min);
 		}
 
-		public static float value { get { return (float)random.NextDouble(); } }
-
 		public static Vector3 insideUnitSphere
 		{
 			get

@@ -7,7 +7,5 @@ namespace UnityEngine
 		public static float fixedDeltaTime { get { return deltaTime; } }
 		public static float time { get; internal set; }
 		public static int frameCount { get; internal set; }
-		public static float timeScale { get; set; } = 1f;
-		public static float realtimeSinceStartup { get { return time; } }
 	}
 }

@@ -98,11 +98,6 @@ namespace UnityEngine
 			return new Vector3(Divide(local.x, scale.x), Divide(local.y, scale.y), Divide(local.z, scale.z));
 		}
 
-		public void Translate(Vector3 translation)
-		{
-			localPosition += rotation * translation;
-		}
-
 		public Transform root
 		{
 			get { return _parent == null ? this : _parent.root; }
@@ -133,14 +128,6 @@ namespace UnityEngine
 		public Transform FindChild(string name)
 		{
 			return Find(name);
-		}
-
-		public bool IsChildOf(Transform parent)
-		{
-			for (Transform t = this; t != null; t = t._parent)
-				if (t == parent)
-					return true;
-			return false;
 		}
 
 		public IEnumerator GetEnumerator()

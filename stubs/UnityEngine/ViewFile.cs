@@ -102,25 +102,6 @@ namespace UnityEngine
 						field.SetValue(c, field.FieldType == typeof(GameObject) ? (object)target : target.GetComponent(field.FieldType));
 		}
 
-		/// <summary>
-		/// Fills the component's unset serialized reference fields with blank objects, as a scene would hold them.
-		/// </summary>
-		public static void Fill(Component component)
-		{
-			bool wasDeferred = PlayerLoop.deferAwake;
-			PlayerLoop.deferAwake = true;
-			try
-			{
-				Fill(component, new Dictionary<GameObject, Dictionary<string, int>>(), new HashSet<Type>(), new HashSet<Component>());
-			}
-			finally
-			{
-				PlayerLoop.deferAwake = wasDeferred;
-			}
-			if (!component.gameObject.isAsset && component.gameObject.activeInHierarchy)
-				PlayerLoop.Activate(component.gameObject);
-		}
-
 		static void Fill(Component component, Dictionary<GameObject, Dictionary<string, int>> allLengths, HashSet<Type> chain, HashSet<Component> filled)
 		{
 			if (!filled.Add(component))

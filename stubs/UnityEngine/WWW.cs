@@ -16,7 +16,6 @@ namespace UnityEngine
 
 		public WWW(string url)
 		{
-			this.url = url;
 			task = Fetch(url);
 		}
 
@@ -43,7 +42,6 @@ namespace UnityEngine
 			}
 		}
 
-		public string url { get; }
 		public bool isDone { get { return task.IsCompleted; } }
 		public float progress { get { return isDone ? 1f : 0f; } }
 		public byte[] bytes { get { return isDone ? _bytes : null; } }

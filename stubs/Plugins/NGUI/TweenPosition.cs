@@ -3,6 +3,4 @@ using UnityEngine;
 
 public class TweenPosition : MonoBehaviour
 {
-	public Vector3 from;
-	public Vector3 to;
 }
