@@ -14,12 +14,11 @@ public class DialogueTests : GameTest
 	public DialogueTests()
 	{
 		Build<SoundManager>("Sound: SoundManager");
-		_dialogue = Build<DialogueGUI>("Dialogue: DialogueGUI\n  _background: UISprite inactive\n  _topDialogue: DialogueBox inactive\n"
-			+ "    _talk: UILabel TypewriterEffect\n    _zinaTalk: UILabel TypewriterEffect");
+		const string typewriter = "UILabel TypewriterEffect eventReceiver=@_topDialogue callWhenFinished=WriteFinish";
+		_dialogue = Build<DialogueGUI>("Dialogue: DialogueGUI\n  _background: UISprite DialogueTouch inactive\n"
+			+ "  _topDialogue: DialogueBox inactive _wirteEffect=@_talk _zinaWirteEffect=@_zinaTalk\n    _talk: " + typewriter + "\n    _zinaTalk: " + typewriter);
 		_box = _dialogue._topDialogue;
-		_box._wirteEffect = _box._talk.GetComponent<TypewriterEffect>();
-		_box._zinaWirteEffect = _box._zinaTalk.GetComponent<TypewriterEffect>();
-		_touch = Build<DialogueTouch>("Touch: DialogueTouch").gameObject;
+		_touch = _dialogue._background.gameObject;
 		ScenarioManager.instance.PlayEvent("17");
 		_mission = ScenarioManager.instance.currentMission;
 	}
@@ -38,9 +37,11 @@ public class DialogueTests : GameTest
 		Assert.Equal("Astaroth", _box._characterImg.spriteName);
 		Assert.Equal("Gunther", _box._name.text);
 		Assert.Equal("B", _box._talk.text);
+		Assert.False(_box._writeFinishEffect.activeSelf);
 		Assert.Same(_dialogue, PopupManager.getInstance.GetTop());
 		_touch.SendMessage("OnClick");
 		Assert.Equal("Bandits at twelve", _box._talk.text);
+		Assert.True(_box._writeFinishEffect.activeSelf);
 		_touch.SendMessage("OnClick");
 		Assert.True(_box._zinaTalk.gameObject.activeSelf);
 		Assert.Same(_box._zina1, _box._zinaTexture.mainTexture);

@@ -22,6 +22,7 @@ public abstract class GameTest : IDisposable
 		Debug.TakeLog();
 		while (PopupManager.getInstance.GetStackCount() > 0)
 			PopupManager.getInstance.Pop();
+		ItemManager.instance.selectItems.Clear();
 		TextLanguage.Init(SystemLanguage.English);
 	}
 

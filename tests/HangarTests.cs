@@ -231,6 +231,7 @@ public class HangarTests : GameTest
 		Assert.Equal(new[] { false, true, true }, Shown(map._enemyInfoPopupGUI, map._chapter1._mapScrollView, stage._lodView));
 		Assert.Equal(Color.white, cell.GetComponent<UISprite>().color);
 
+		manager.currentScenarioStep = ScenarioStep.ScenarioStep5;
 		stage.SendMessage("StartButton");
 		Assert.IsType<Scenario1>(manager.currentMission);
 		Assert.Equal(ScenarioStep.ScenarioStep1, manager.currentScenarioStep);

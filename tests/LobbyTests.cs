@@ -91,7 +91,7 @@ public class LobbyTests : GameTest
 		Main main = Lobby();
 		var states = new[] { GameState.Info, GameState.Shop, GameState.Gamble, GameState.PVP, GameState.ScenarioMap };
 		foreach (GameState state in states)
-			Build<OtherState>("State: OtherState gameState=" + state);
+			Build<Hangar>("State: DuelX.Hangar gameState=" + state);
 		YesNoPopup popup = MessageBox.instance._yesNoPopup;
 
 		foreach (string button in new[] { "ShopButton", "GambleButton", "CollectionButton" })
@@ -166,16 +166,5 @@ public class LobbyTests : GameTest
 		Assert.Equal("Ace", main._playerName.text);
 		Assert.Equal("Ace", TextLanguage.GetText("PlayerName"));
 		Assert.False(TitleIntro.instance.gameObject.activeSelf);
-	}
-
-	/// <summary>
-	/// Stands for the screens that other issues write.
-	/// </summary>
-	class OtherState : StateBase
-	{
-		public override void Enter() { }
-		public override void Exit() { }
-		public override void Pause() { }
-		public override void Resume() { }
 	}
 }

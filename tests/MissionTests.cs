@@ -149,6 +149,7 @@ public class MissionTests : GameTest
 	[Fact]
 	public void ResultKeepsTheBestRecordCountsRunsAndReportsTheFirstWin()
 	{
+		GamecenterMgr.Instance.achievements.Clear();
 		Profile.Login("Ace");
 		Cleared(1, 15, 100);
 		ScenarioManager manager = Load();
@@ -169,6 +170,7 @@ public class MissionTests : GameTest
 		manager.InitScenarioPlayerLocalAndCloudData(Json(Profile.instance.ScenarioDatas));
 		ScenarioData data = manager.scenarioData["16"];
 		Assert.Equal(new object[] { 1000, true, 2, 1 }, new object[] { data._score, data._rewardCompletion, data._successCount, data._failCount });
+		Assert.Equal(3, manager.GetStarScore("16", MissionLevel.Ace));
 	}
 
 	[Fact]

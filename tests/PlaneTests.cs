@@ -292,7 +292,7 @@ public class PlaneTests : GameTest
 	{
 		var cam = Build<CamControl>("Camera: CamControl");
 		var hangar = Build<Hangar>("Hangar: Hangar gameState=Hangar");
-		var main = Build<LobbyState>("Main: LobbyState gameState=Main");
+		var main = Build<Hangar>("Main: DuelX.Hangar gameState=Main");
 
 		StateBase.SwitchState(GameState.Hangar);
 		Assert.True(hangar.gameObject.activeSelf);
@@ -301,16 +301,5 @@ public class PlaneTests : GameTest
 		hangar.SendMessage("MainButton");
 		Assert.Same(main, StateBase.currentState);
 		Assert.False(hangar.gameObject.activeSelf);
-	}
-
-	/// <summary>
-	/// Stands for the Main state, which is not in the build yet.
-	/// </summary>
-	class LobbyState : StateBase
-	{
-		public override void Enter() { }
-		public override void Exit() { }
-		public override void Pause() { }
-		public override void Resume() { }
 	}
 }

@@ -104,25 +104,23 @@ namespace Brasavel
 		}
 
 		/// <summary>
-		/// Writes one mission's record into ScenarioDatas in the form ScenarioManager reads, and saves.
+		/// Writes one mission's record into ScenarioDatas in the form ScenarioManager reads, keeping the best score and
+		/// the best stars of each level, and saves.
 		/// </summary>
 		public void SetScenarioData(string id, MissionLevel missionLevel, int score, long starScore, bool rewardCompletion, int successCount, int failCount)
 		{
 			var json = MsJson.Deserialize(ScenarioDatas) as Dictionary<string, object>;
 			var missions = json["SceanrioData"] as Dictionary<string, object>;
-			Dictionary<string, object> stars = null;
-			if (missions.ContainsKey(id))
-				stars = (missions[id] as Dictionary<string, object>)["StarScr"] as Dictionary<string, object>;
-			if (stars == null)
-				stars = new Dictionary<string, object> { { "Ace", 0L }, { "Hero", 0L }, { "Trainee", 0L } };
-			stars[missionLevel.ToString()] = starScore;
+			var record = missions.ContainsKey(id) ? missions[id] as Dictionary<string, object> : null;
+			var stars = record != null ? record["StarScr"] as Dictionary<string, object> : new Dictionary<string, object> { { "Ace", 0L }, { "Hero", 0L }, { "Trainee", 0L } };
+			stars[missionLevel.ToString()] = Math.Max((long)stars[missionLevel.ToString()], starScore);
 			missions[id] = new Dictionary<string, object>
 			{
 				{ "StarScr", stars },
 				{ "RwdCplt", rewardCompletion ? "1" : "0" },
 				{ "ScsCnt", successCount.ToString() },
 				{ "FlCnt", failCount.ToString() },
-				{ "SnroScr", (long)score },
+				{ "SnroScr", Math.Max(record != null ? (long)record["SnroScr"] : 0L, score) },
 			};
 			ScenarioDatas = MsJson.Serialize(json);
 		}

@@ -6,6 +6,12 @@ public class TypewriterEffect : MonoBehaviour
 {
 	public int charsPerSecond = 20;
 
+	/// <summary>
+	/// The object and method that the end of typing calls, as the scene sets NGUI's onFinished.
+	/// </summary>
+	public GameObject eventReceiver;
+	public string callWhenFinished;
+
 	UILabel mLabel;
 	string mFullText = "";
 	float mShown;
@@ -34,6 +40,13 @@ public class TypewriterEffect : MonoBehaviour
 			return;
 		mActive = false;
 		mLabel.text = mFullText;
+		OnFinished();
+	}
+
+	void OnFinished()
+	{
+		if (eventReceiver != null && !string.IsNullOrEmpty(callWhenFinished))
+			eventReceiver.SendMessage(callWhenFinished);
 	}
 
 	void Update()
@@ -44,6 +57,9 @@ public class TypewriterEffect : MonoBehaviour
 		int count = Mathf.Min((int)mShown, mFullText.Length);
 		mLabel.text = mFullText.Substring(0, count);
 		if (count == mFullText.Length)
+		{
 			mActive = false;
+			OnFinished();
+		}
 	}
 }
