@@ -1,7 +1,7 @@
-using UnityEngine;
+using Brasavel;
 
 /// <summary>
-/// The player's PVP ranking score: the best one played, kept in PlayerPrefs.
+/// The player's PVP ranking score: the best one played, saved with the profile.
 /// </summary>
 public class PVPManager
 {
@@ -14,7 +14,7 @@ public class PVPManager
 
 	public int bestScore
 	{
-		get { return PlayerPrefs.GetInt("PVPBestScore"); }
+		get { return Profile.instance.pvpBestScore; }
 	}
 
 	/// <summary>
@@ -23,6 +23,9 @@ public class PVPManager
 	public void PVPRankingScoreUpdate(int score)
 	{
 		if (score > bestScore)
-			PlayerPrefs.SetInt("PVPBestScore", score);
+		{
+			Profile.instance.pvpBestScore = score;
+			Profile.instance.Save();
+		}
 	}
 }

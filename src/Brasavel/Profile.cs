@@ -36,6 +36,7 @@ namespace Brasavel
 		public DailyMission dailyMission;
 		public List<PlaneInfo> planes = new List<PlaneInfo>();
 		public int currentPlaneUID;
+		public int pvpBestScore;
 		public GambleSystem gamble = new GambleSystem();
 
 		[JsonInclude] private string _weekAttendance = "{\"WeekAttendance\":[]}";
