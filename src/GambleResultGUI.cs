@@ -3,15 +3,10 @@ using UnityEngine;
 /// <summary>
 /// The lucky shop's result: the gear or item drawn and its count; it sits on the popup stack until closed.
 /// </summary>
-public class GambleResultGUI : MonoBehaviour, IPopup
+public class GambleResultGUI : PopupGUI
 {
 	public UILabel _name;
 	public UILabel _count;
-
-	public IPopup getInstance()
-	{
-		return this;
-	}
 
 	public void SetGearResult(PlaneInfo planeInfo)
 	{
@@ -25,16 +20,9 @@ public class GambleResultGUI : MonoBehaviour, IPopup
 
 	private void ShowResult(AudioClip sound, string nameKey, int count)
 	{
-		PopupManager.getInstance.Push(this);
-		gameObject.SetActive(true);
+		Open();
 		SoundManager.instance.PlayOneShotGUI(sound);
 		_name.text = TextLanguage.GetText(nameKey);
 		_count.text = count.ToString();
-	}
-
-	public void Close()
-	{
-		PopupManager.getInstance.Pop();
-		gameObject.SetActive(false);
 	}
 }
