@@ -4,13 +4,14 @@ using Brasavel;
 using DuelX;
 
 /// <summary>
-/// The game's start, a scene object: loads the text and the design tables, checks the saved versions, then opens
-/// the account screen.
+/// The game's start, a scene object: applies the saved sound options, loads the text and the design tables, checks
+/// the saved versions, then opens the account screen.
 /// </summary>
 public class GameStart : MonoBehaviour
 {
 	void Start()
 	{
+		SoundManager.instance.SetOption();
 		TextLanguage.Init(Application.systemLanguage);
 		SkillManager.instance.Init(LoadTable("D_GearSkill"));
 		ScenarioManager.instance.InitScenarioTable(LoadTable("D_Scenario"), LoadTable("D_StarScore"));

@@ -174,10 +174,9 @@ public class ScenarioManager : MonoBehaviour {
 				// dictionary is kept as-is, not copied.
 				_scenarioData.Add(id, new ScenarioData(scenarioScore, mission["StarScr"] as Dictionary<string, object>, (string)mission["RwdCplt"] == "1" ? true : false,
 				                                       chapter, int.Parse((string)mission["FlCnt"])));
-				// && binds tighter than ||. Missions 1–111 need a count above 0, while any saved
-				// mission from 128 to 223 qualifies whatever its count. The loop ascends, so the
-				// highest qualifying id wins.
-				if(chapter > 0 && i <= 111 || (127 < i && i <= 223))
+				// Only won missions (a count above 0) from 1 to 111 and from 128 to 223 qualify.
+				// The loop ascends, so the highest qualifying id wins.
+				if(chapter > 0 && (i <= 111 || (127 < i && i <= 223)))
 				{
 					nextMissionID = id;
 				}
@@ -1654,32 +1653,30 @@ public class ScenarioManager : MonoBehaviour {
             // Keeps a single score at or under 2,000,000,000, just below int.MaxValue
             // (2,147,483,647).
             if(score > 2000000000) score = 2000000000;
-            if (_scenarioData[_currentScenarioID]._score < score)
-            {
-                _scenarioData[_currentScenarioID]._score = score;
-                // The total counts only completed missions. This call comes before the completion
-                // flag is set below, so moving either line changes whether a first clear's score
-                // is in the reported total.
-                UpdateScenarioScore();
-            }
-
             // Achievements are checked only on the first clear of a mission.
             if (!_scenarioData[_currentScenarioID]._rewardCompletion)
             {
                 _scenarioData[_currentScenarioID]._rewardCompletion = isSuccess;
                 CheckAchiveUpdate(_currentScenarioID);
             }
+            if (_scenarioData[_currentScenarioID]._score < score)
+            {
+                _scenarioData[_currentScenarioID]._score = score;
+                // The total counts only completed missions. The completion flag is set above, so a
+                // first clear's score is in the reported total.
+                UpdateScenarioScore();
+            }
         }
         else
         {
             _scenarioData[_currentScenarioID]._failCount++;
         }
-        // Saves this run's clamped score and stars, not the stored bests, together with the
-        // updated counts. Failed runs are saved too.
+        // Saves the stored best score and stars, together with the updated counts. Failed runs
+        // are saved too.
         Brasavel.Profile.instance.SetScenarioData(_currentScenarioID, 
                                                missionLevel, 
-                                               score, 
-                                               starScore,
+                                               _scenarioData[_currentScenarioID]._score, 
+                                               (long)_scenarioData[_currentScenarioID]._starScores[missionLevel.ToString()],
                                                _scenarioData[_currentScenarioID]._rewardCompletion, 
                                                _scenarioData[_currentScenarioID]._successCount,
                                                _scenarioData[_currentScenarioID]._failCount);

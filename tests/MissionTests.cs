@@ -68,6 +68,7 @@ public class MissionTests : GameTest
 		Assert.Equal("2", manager.nextMissionID);
 		Assert.False(MessageBox.instance._loadingBox.activeSelf);
 		manager.InitScenarioPlayerLocalAndCloudData(Json(Profile.instance.ScenarioDatas));
+		Assert.Equal("1", manager.currentMissionID);
 		ScenarioData data = manager.scenarioData["1"];
 		Assert.Equal(new object[] { 300, true, 2 }, new object[] { data._score, data._rewardCompletion, data._successCount });
 		Assert.Equal(3, manager.GetStarScore("1", MissionLevel.Ace));
@@ -160,17 +161,19 @@ public class MissionTests : GameTest
 		mission.EndScenario(false, 50, 1, MissionLevel.Ace);
 		mission.EndScenario(true, 900, 3, MissionLevel.Ace);
 		Assert.True(manager.scenarioData["16"]._rewardCompletion);
-		Assert.Equal(1500, GamecenterMgr.Instance.scores["LEADERBOARD_ID_PLACEHOLDER"]);
+		Assert.Equal(2400, GamecenterMgr.Instance.scores["LEADERBOARD_ID_PLACEHOLDER"]);
 		Assert.Equal(100, GamecenterMgr.Instance.achievements["ACHIEVEMENT_ID_DIARY_1_PLACEHOLDER"]);
 		Assert.Equal(16, TapjoyUnity.Tapjoy.userLevel);
 		mission.EndScenario(true, 1000, 2, MissionLevel.Ace);
 
 		Assert.Equal(2500, GamecenterMgr.Instance.scores["LEADERBOARD_ID_PLACEHOLDER"]);
 		Assert.Equal(3, manager.GetStarScore("16", MissionLevel.Ace));
+		mission.EndScenario(false, 1200, 2, MissionLevel.Hero);
 		manager.InitScenarioPlayerLocalAndCloudData(Json(Profile.instance.ScenarioDatas));
 		ScenarioData data = manager.scenarioData["16"];
-		Assert.Equal(new object[] { 1000, true, 2, 1 }, new object[] { data._score, data._rewardCompletion, data._successCount, data._failCount });
+		Assert.Equal(new object[] { 1000, true, 2, 2 }, new object[] { data._score, data._rewardCompletion, data._successCount, data._failCount });
 		Assert.Equal(3, manager.GetStarScore("16", MissionLevel.Ace));
+		Assert.Equal(0, manager.GetStarScore("16", MissionLevel.Hero));
 	}
 
 	[Fact]

@@ -25,4 +25,16 @@ public class StartTests : GameTest
 		Assert.Equal("Ace", Profile.instance.currentNickname);
 		Assert.False(ScenarioManager.instance.CheckMissionCompleteState("113"));
 	}
+
+	[Fact]
+	public void TheStartAppliesTheSavedSoundOptions()
+	{
+		Option.enableMusic = false;
+		ViewFile.Build(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Scene.view")));
+		Frames(1);
+		float music, sound;
+		SoundManager.instance._audioMixer.GetFloat("bgmVolume", out music);
+		SoundManager.instance._audioMixer.GetFloat("effectVolume", out sound);
+		Assert.Equal(new[] { -80f, -5f }, new[] { music, sound });
+	}
 }

@@ -105,8 +105,8 @@ namespace Brasavel
 		}
 
 		/// <summary>
-		/// Writes one mission's record into ScenarioDatas in the form ScenarioManager reads, keeping the best score and
-		/// the best stars of each level, and saves.
+		/// Writes one mission's record into ScenarioDatas in the form ScenarioManager reads, with the given score and
+		/// the given level's stars, and saves.
 		/// </summary>
 		public void SetScenarioData(string id, MissionLevel missionLevel, int score, long starScore, bool rewardCompletion, int successCount, int failCount)
 		{
@@ -114,14 +114,14 @@ namespace Brasavel
 			var missions = json["SceanrioData"] as Dictionary<string, object>;
 			var record = missions.ContainsKey(id) ? missions[id] as Dictionary<string, object> : null;
 			var stars = record != null ? record["StarScr"] as Dictionary<string, object> : new Dictionary<string, object> { { "Ace", 0L }, { "Hero", 0L }, { "Trainee", 0L } };
-			stars[missionLevel.ToString()] = Math.Max((long)stars[missionLevel.ToString()], starScore);
+			stars[missionLevel.ToString()] = starScore;
 			missions[id] = new Dictionary<string, object>
 			{
 				{ "StarScr", stars },
 				{ "RwdCplt", rewardCompletion ? "1" : "0" },
 				{ "ScsCnt", successCount.ToString() },
 				{ "FlCnt", failCount.ToString() },
-				{ "SnroScr", Math.Max(record != null ? (long)record["SnroScr"] : 0L, score) },
+				{ "SnroScr", (long)score },
 			};
 			ScenarioDatas = MsJson.Serialize(json);
 		}
