@@ -1,23 +1,30 @@
 using UnityEngine;
 
 /// <summary>
-/// A list popup of the top bar; its close button runs the close callback and removes it.
+/// A list popup of the top bar, on the popup stack while shown; closing it (its close button or the back key) runs
+/// the close callback and removes it.
 /// </summary>
-public class ListGUI : MonoBehaviour
+public class ListGUI : PopupGUI
 {
 	private EventCall _closeCallback;
 
 	protected void Show(EventCall closeCallback)
 	{
 		_closeCallback = closeCallback;
-		gameObject.SetActive(true);
+		Open();
 	}
 
-	public void CloseButton()
+	public override void Close()
 	{
+		base.Close();
 		if (_closeCallback != null)
 			_closeCallback();
 
 		Destroy(gameObject);
+	}
+
+	public void CloseButton()
+	{
+		Close();
 	}
 }

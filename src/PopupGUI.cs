@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// A popup screen that sits on the popup stack while it is shown.
+/// A popup screen that sits on the popup stack, once, while it is shown.
 /// </summary>
 public class PopupGUI : MonoBehaviour, IPopup
 {
@@ -12,13 +12,15 @@ public class PopupGUI : MonoBehaviour, IPopup
 
 	protected void Open()
 	{
-		PopupManager.getInstance.Push(this);
+		if (PopupManager.getInstance.GetTop() != (IPopup)this)
+			PopupManager.getInstance.Push(this);
 		gameObject.SetActive(true);
 	}
 
-	public void Close()
+	public virtual void Close()
 	{
-		PopupManager.getInstance.Pop();
+		if (PopupManager.getInstance.GetTop() == (IPopup)this)
+			PopupManager.getInstance.Pop();
 		gameObject.SetActive(false);
 	}
 }

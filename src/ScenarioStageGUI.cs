@@ -24,9 +24,13 @@ public class ScenarioStageGUI : PopupGUI
 		_enemyListGUI.SetEnemyList(Array.ConvertAll(ScenarioManager.instance.scenarioInfo[missionID].enemys.Split(','), int.Parse));
 	}
 
+	/// <summary>
+	/// Closes the popup and starts its mission.
+	/// </summary>
 	public void StartButton()
 	{
 		SoundManager.instance.PlayButtonSound();
+		Close();
 		ScenarioManager.instance.currentScenarioStep = ScenarioManager.instance.scenarioInfo[_missionID].scenarioStep;
 		ScenarioManager.instance.PlayMission(_missionID);
 	}

@@ -128,10 +128,11 @@ public class EconomyScreenTests : GameTest
 			Assert.Same(bar.transform.root, list.transform.parent);
 			Assert.False(bar._moneysRoot.activeSelf);
 			Paused(bar, true);
-			list.SendMessage("CloseButton");
+			Input.PressKey(KeyCode.Escape);
+			Frames(1);
+			Assert.False(popup.gameObject.activeSelf);
 			Assert.True(bar._moneysRoot.activeSelf);
 			Paused(bar, false);
-			Frames(1);
 			Assert.True(list == null);
 		}
 	}

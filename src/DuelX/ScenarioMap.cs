@@ -19,6 +19,7 @@ namespace DuelX
 
 		public override void Exit()
 		{
+			_chapter1._scenarioInfoGUI.Close();
 			gameObject.SetActive(false);
 		}
 
