@@ -94,6 +94,7 @@ public class HangarTests : GameTest
 
 		info.SendMessage("ShowPlaneListView");
 		Assert.False(info._infoGUIAll.activeSelf);
+		Assert.False(GearListView._gearListView._cellPrefab.gameObject.activeInHierarchy);
 		List<Transform> cells = GearListView._gearListView._table.GetChildList();
 		Assert.Equal(new[] { "Falcon", "Hornet", "Raven" }, cells.Select(c => c.GetComponent<UILabel>().text));
 		Assert.Equal(Color.yellow, cells[0].GetComponent<UILabel>().color);
@@ -218,8 +219,11 @@ public class HangarTests : GameTest
 		map._chapter1.MissionButton(new GameObject("2"));
 		Assert.Equal(0, PopupManager.getInstance.GetStackCount());
 		map._chapter1.MissionButton(new GameObject("1"));
+		map._chapter1.MissionButton(new GameObject("1"));
+		Frames(1);
 		ScenarioStageGUI stage = map._chapter1._scenarioInfoGUI;
 		Assert.Same(stage, PopupManager.getInstance.GetTop());
+		Assert.Equal(1, PopupManager.getInstance.GetStackCount());
 		List<Transform> cells = stage._enemyListGUI._table.GetChildList();
 		Assert.Equal(new[] { "Falcon", "Raven" }, cells.Select(c => c.GetComponentInChildren<PlaneModel>().name));
 
@@ -235,5 +239,12 @@ public class HangarTests : GameTest
 		stage.SendMessage("StartButton");
 		Assert.IsType<Scenario1>(manager.currentMission);
 		Assert.Equal(ScenarioStep.ScenarioStep1, manager.currentScenarioStep);
+		Assert.Equal(0, PopupManager.getInstance.GetStackCount());
+
+		Build<Hangar>("Main: DuelX.Hangar gameState=Main");
+		map._chapter1.MissionButton(new GameObject("1"));
+		map.SendMessage("BackButton");
+		Assert.Equal(0, PopupManager.getInstance.GetStackCount());
+		Assert.False(stage.gameObject.activeSelf);
 	}
 }
