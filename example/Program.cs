@@ -2,13 +2,15 @@
 // frames, and reads typed lines:
 //   click <object> <method> [<argument>]
 //                             the tap NGUI would deliver to the named active object; the argument is an
-//                             object's name, or a number
+//                             active object's name, else a number, else true or false
 //   input <object> <text>     typing into the named object's text field
 //   key <KeyCode>             a key press
 //   frames <n>                runs n frames
 //   show                      prints the active labels' texts and the log since the last show
 //   quit
-// At the end of input it shows the screen and stops. PERSISTENT_DATA_PATH picks the save folder.
+// An object's name may end in #<n> to name the n-th active object of that name, counting from 1 in the order the
+// host finds them (_cellPrefab#2), for the object and for the argument. At the end of input it shows the screen
+// and stops. PERSISTENT_DATA_PATH picks the save folder.
 using System;
 using System.IO;
 using System.Linq;
@@ -34,8 +36,7 @@ public static class Program
 			switch (words[0])
 			{
 				case "click":
-					int number;
-					object argument = words.Length < 4 ? null : int.TryParse(words[3], out number) ? (object)number : Find(words[3]);
+					object argument = words.Length < 4 ? null : Argument(words[3]);
 					Find(words[1])?.SendMessage(words[2], argument);
 					PlayerLoop.RunFrame();
 					break;
@@ -65,12 +66,36 @@ public static class Program
 		Show();
 	}
 
+	static object Argument(string word)
+	{
+		int number;
+		bool flag;
+		object found = Lookup(word);
+		if (found == null && int.TryParse(word, out number))
+			found = number;
+		else if (found == null && bool.TryParse(word, out flag))
+			found = flag;
+		if (found == null)
+			Console.WriteLine("no active object " + word);
+		return found;
+	}
+
 	static GameObject Find(string name)
 	{
-		GameObject found = UnityEngine.Object.FindObjectsOfType<Transform>().Select(t => t.gameObject).FirstOrDefault(g => g.name == name);
+		GameObject found = Lookup(name);
 		if (found == null)
 			Console.WriteLine("no active object " + name);
 		return found;
+	}
+
+	/// <summary>
+	/// The active object of that name, or with name#n the n-th of them.
+	/// </summary>
+	static GameObject Lookup(string name)
+	{
+		string[] parts = name.Split('#');
+		int skip = parts.Length > 1 ? int.Parse(parts[1]) - 1 : 0;
+		return UnityEngine.Object.FindObjectsOfType<Transform>().Select(t => t.gameObject).Where(g => g.name == parts[0]).Skip(skip).FirstOrDefault();
 	}
 
 	static void Show()

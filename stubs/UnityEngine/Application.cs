@@ -15,7 +15,7 @@ namespace UnityEngine
 			{
 				string path = Environment.GetEnvironmentVariable("PERSISTENT_DATA_PATH");
 				if (string.IsNullOrEmpty(path))
-					path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), ".local", "share", "DuelX");
+					path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), ".local", "share", "plane-game");
 				Directory.CreateDirectory(path);
 				return path;
 			}
