@@ -70,14 +70,15 @@ public static class Program
 	{
 		int number;
 		bool flag;
-		object found = Lookup(word);
-		if (found == null && int.TryParse(word, out number))
-			found = number;
-		else if (found == null && bool.TryParse(word, out flag))
-			found = flag;
-		if (found == null)
-			Console.WriteLine("no active object " + word);
-		return found;
+		GameObject found = Lookup(word);
+		if (found != null)
+			return found;
+		if (int.TryParse(word, out number))
+			return number;
+		if (bool.TryParse(word, out flag))
+			return flag;
+		Console.WriteLine("no active object " + word);
+		return null;
 	}
 
 	static GameObject Find(string name)
