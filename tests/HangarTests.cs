@@ -9,6 +9,8 @@ public class HangarTests : GameTest
 {
 	const string GambleView = "Gamble: DuelX.Gamble UISprite gameState=Gamble _gambleGear=2 _gambleGearPrice=2 _gambleItem=2 _gambleItemPrice=2 _buy=4 _gambleGearContain=2 _gambleItemContain=2\n"
 		+ "  _gambleResultGUI: GambleResultGUI inactive\n  _gambleGearContain1: inactive\n  _gambleItemContain1: inactive";
+	const string MapView = "Map: DuelX.ScenarioMap gameState=ScenarioMap\n  _enemyInfoPopupGUI: EnemyInfoPopupGUI _skillIcons=4 inactive\n  _chapter1: ScenarioChapterGUI\n"
+		+ "    _scenarioInfoGUI: ScenarioStageGUI inactive\n      _enemyListGUI: EnemyListGUI\n        _enemyListCam: UIDraggableCamera UIViewport\n        _cellPrefab: EnemyCellGUI UIDragCamera UISprite";
 
 	/// <summary>
 	/// A player owning the planes, the gear table and the scene objects that the screens read.
@@ -211,8 +213,7 @@ public class HangarTests : GameTest
 		manager.InitScenarioTable(Table("D_Scenario"), Table("D_StarScore"));
 		manager.InitScenarioPlayerLocalAndCloudData(Json(Profile.instance.ScenarioDatas));
 		manager.scenarioInfo["1"].enemys = "4,0,130,41";
-		var map = Build<ScenarioMap>("Map: DuelX.ScenarioMap gameState=ScenarioMap\n  _enemyInfoPopupGUI: EnemyInfoPopupGUI _skillIcons=4 inactive\n  _chapter1: ScenarioChapterGUI\n"
-			+ "    _scenarioInfoGUI: ScenarioStageGUI inactive\n      _enemyListGUI: EnemyListGUI\n        _enemyListCam: UIDraggableCamera UIViewport\n        _cellPrefab: EnemyCellGUI UIDragCamera UISprite");
+		var map = Build<ScenarioMap>(MapView);
 		StateBase.SwitchState(GameState.ScenarioMap);
 		Assert.True(map.gameObject.activeSelf);
 
@@ -246,5 +247,34 @@ public class HangarTests : GameTest
 		map.SendMessage("BackButton");
 		Assert.Equal(0, PopupManager.getInstance.GetStackCount());
 		Assert.False(stage.gameObject.activeSelf);
+	}
+
+	[Fact]
+	public void MissionPopupComesBackAfterAListButClosesWithTheExchangeOverIt()
+	{
+		Scene();
+		ScenarioManager.instance.InitScenarioTable(Table("D_Scenario"), Table("D_StarScore"));
+		var map = Build<ScenarioMap>(MapView);
+		StateBase.SwitchState(GameState.ScenarioMap);
+		ScenarioStageGUI stage = map._chapter1._scenarioInfoGUI;
+		map._chapter1.MissionButton(new GameObject("1"));
+
+		StateMainGUI.instance.ShowGUI(true);
+		StateMainGUI.instance.SendMessage("MessageButton");
+		Assert.False(map.gameObject.activeSelf);
+		Input.PressKey(KeyCode.Escape);
+		Frames(1);
+		Assert.True(stage.gameObject.activeInHierarchy);
+		Assert.Same(stage, PopupManager.getInstance.GetTop());
+
+		Build<HomeShopingGUI>("Shop: HomeShopingGUI\n  _guiObj: inactive");
+		StateMainGUI.instance.SendMessage("AddEnergyButton");
+		StateMainGUI.instance._shopExchange.SendMessage("BackButton");
+		Assert.Equal(new[] { true, false }, Shown(map, stage));
+		Assert.Equal(0, PopupManager.getInstance.GetStackCount());
+
+		map._chapter1.MissionButton(new GameObject("1"));
+		Assert.True(stage.gameObject.activeSelf);
+		Assert.Same(stage, PopupManager.getInstance.GetTop());
 	}
 }

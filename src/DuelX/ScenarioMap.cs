@@ -31,6 +31,9 @@ namespace DuelX
 		public override void Resume()
 		{
 			gameObject.SetActive(true);
+			// The exchange's Back takes the mission popup off the stack, so it comes back closed.
+			if (PopupManager.getInstance.GetTop() != (IPopup)_chapter1._scenarioInfoGUI)
+				_chapter1._scenarioInfoGUI.Close();
 		}
 
 		public void BackButton()
