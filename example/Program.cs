@@ -2,7 +2,8 @@
 // frames, and reads typed lines:
 //   click <object> <method> [<argument>]
 //                             the tap NGUI would deliver to the named active object; the argument is an
-//                             active object's name, else a number, else true or false
+//                             active object's name, else a number, else true or false; when it is none of
+//                             these, nothing is delivered
 //   input <object> <text>     typing into the named object's text field
 //   key <KeyCode>             a key press
 //   frames <n>                runs n frames
@@ -37,7 +38,8 @@ public static class Program
 			{
 				case "click":
 					object argument = words.Length < 4 ? null : Argument(words[3]);
-					Find(words[1])?.SendMessage(words[2], argument);
+					if (words.Length < 4 || argument != null)
+						Find(words[1])?.SendMessage(words[2], argument);
 					PlayerLoop.RunFrame();
 					break;
 				case "input":
