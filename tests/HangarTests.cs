@@ -134,7 +134,7 @@ public class HangarTests : GameTest
 	{
 		YesNoPopup popup = Scene();
 		Gamble gamble = EnterGamble(30, 200);
-		Assert.Equal(new[] { "Lucky Shop", "20", "150", "Refreshes today at 12:00" },
+		Assert.Equal(new[] { "Lucky Shop", "20", "150", "Next refresh at 12:00" },
 			new[] { gamble._title.text, gamble._gambleGearPrice[1].text, gamble._gambleItemPrice[1].text, gamble._refreshTime.text });
 		DailyMissionSystem.instance.dailyMission.kind = DailyMissionKind.OpenLuckyGear;
 
