@@ -122,6 +122,11 @@ public class HangarTests : GameTest
 			StateBase.SwitchState(from);
 			StateBase.SwitchState(GameState.Info);
 			Assert.Equal(from != GameState.PVP, info._mixButton.activeSelf);
+			for (int i = 0; i < 2; i++)
+			{
+				info.SendMessage("ShowPlaneListView");
+				GearListView._gearListView.CloseButton();
+			}
 			info.SendMessage("BackButton");
 			Assert.Equal(from == GameState.Play ? GameState.ScenarioMap : from, StateBase.currentState.gameState);
 			Assert.True(info._mixButton.activeSelf);

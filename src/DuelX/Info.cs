@@ -33,12 +33,13 @@ namespace DuelX
 		public GameObject _newImg;
 
         /// <summary>
-        /// Runs on every enable, and CloseGearListView calls it again, so Info can be pushed twice;
-        /// BackButton pops a second time for that reason.
+        /// Runs on every enable, and CloseGearListView calls it again. Info is pushed only when it
+        /// is not already on top, so it stands on the popup stack once.
         /// </summary>
         public void OnEnable()
         {
-            PopupManager.getInstance.Push(this);
+            if (PopupManager.getInstance.GetTop() != this)
+                PopupManager.getInstance.Push(this);
 
             _newImg.SetActive (PlaneInventory.instance.IsNewPlane ());
         }
@@ -117,7 +118,7 @@ namespace DuelX
         public void BackButton()
         {
             PopupManager.getInstance.Pop();
-            // A second Info entry can sit under the first after OnEnable pushes it again.
+            // Pops an Info entry left under the first, should one be there.
             if (PopupManager.getInstance.GetTop() is Info)
             {
                 PopupManager.getInstance.Pop();
