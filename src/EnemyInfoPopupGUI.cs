@@ -29,12 +29,16 @@ public class EnemyInfoPopupGUI : MonoBehaviour
 			_gearMissileCountText.text = planeInfo.totalMissileFullCount.ToString();
 
 			int skillSlotCount = planeInfo.skillKinds.Count;
-			// Icons past the plane's skill count keep whatever sprite they showed before.
+			// Icons past the plane's skill count are cleared.
 			for (int i = 0; i < _skillIcons.Length; ++i)
 			{
 				if (i < skillSlotCount)
 				{
 					_skillIcons[i].spriteName = planeInfo.skillKinds[i].ToString();
+				}
+				else
+				{
+					_skillIcons[i].spriteName = string.Empty;
 				}
 			}
 		}

@@ -62,7 +62,7 @@ public class VersionManager : MonoBehaviour
 			file = new FileStream(path, FileMode.Open);
 			
 			sr = new StreamReader(file);
-			_dataVersion = sr.ReadLine().Trim();
+			_dataVersion = (sr.ReadLine() ?? "1").Trim();
 			
 			sr.Close();
 			file.Close();
