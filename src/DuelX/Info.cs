@@ -38,7 +38,7 @@ namespace DuelX
         /// </summary>
         public void OnEnable()
         {
-            if (PopupManager.getInstance.GetTop() != this)
+            if (PopupManager.getInstance.GetTop() != (IPopup)this)
                 PopupManager.getInstance.Push(this);
 
             _newImg.SetActive (PlaneInventory.instance.IsNewPlane ());
