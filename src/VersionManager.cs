@@ -100,7 +100,8 @@ public class VersionManager : MonoBehaviour
 		string[] dataArray;
 		
 		string path = Calculator.PathForDocumentsFile("Ver_Map.txt");
-		if(SearchFile(path))
+		// An empty file, as an interrupted write leaves it, reads as no file.
+		if(SearchFile(path) && new FileInfo(path).Length > 0)
 		{
 			file = new FileStream(path, FileMode.Open);
 			

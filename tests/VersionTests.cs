@@ -40,6 +40,12 @@ public class VersionTests : GameTest
 		VersionManager.instance.CheckVersion(null);
 		Frames(1);
 		Assert.Equal("0", VersionManager.instance.GetMapVersion(BackgroundKind.Map12));
+
+		File.WriteAllText(Calculator.PathForDocumentsFile("Ver_Map.txt"), "");
+		VersionManager.instance.CheckVersion(() => called = false);
+		Frames(1);
+		Assert.False(called);
+		Assert.Equal("0", VersionManager.instance.GetMapVersion(BackgroundKind.Map5));
 	}
 
 	[Fact]
