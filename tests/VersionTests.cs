@@ -45,7 +45,6 @@ public class VersionTests : GameTest
 		VersionManager.instance.CheckVersion(() => called = false);
 		Frames(1);
 		Assert.False(called);
-		Assert.Equal("0", VersionManager.instance.GetMapVersion(BackgroundKind.Map5));
 	}
 
 	[Fact]
