@@ -5,7 +5,7 @@ using UnityEngine;
 
 /// <summary>
 /// Logs a local profile in by nickname, loads its data into the game's systems and reports the result through
-/// accountReslut.
+/// accountResult.
 /// </summary>
 public class AppStartAccountSystem : MonoBehaviour
 {
@@ -16,7 +16,7 @@ public class AppStartAccountSystem : MonoBehaviour
 		get { return _instance; }
 	}
 
-	public Action<bool> accountReslut;
+	public Action<bool> accountResult;
 
 	void Awake()
 	{
@@ -36,7 +36,7 @@ public class AppStartAccountSystem : MonoBehaviour
 			ScenarioManager.instance.InitScenarioPlayerLocalAndCloudData(MsJson.Deserialize(profile.ScenarioDatas) as Dictionary<string, object>);
 		}
 
-		if (accountReslut != null)
-			accountReslut(success);
+		if (accountResult != null)
+			accountResult(success);
 	}
 }

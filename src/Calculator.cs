@@ -70,7 +70,7 @@ public static class Calculator
 		return _assembleColors[Math.Min(assembleCount, _assembleColors.Length - 1)];
 	}
 
-	public static string GearGradeSpriteNmae(int assembleCount)
+	public static string GearGradeSpriteName(int assembleCount)
 	{
 		return "Grade_" + Math.Min(assembleCount, _assembleColors.Length - 1);
 	}

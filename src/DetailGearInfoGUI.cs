@@ -156,7 +156,7 @@ public class DetailGearInfoGUI : MonoBehaviour, IPopup
 		// Both the icon tint and the grade sprite come from assembleCount, not gearGrade.
 		_typeIcon.color = Calculator.GearAssembleCountToColor(planeInfo.assembleCount);
 
-		_gradeImg.spriteName = Calculator.GearGradeSpriteNmae(planeInfo.assembleCount);
+		_gradeImg.spriteName = Calculator.GearGradeSpriteName(planeInfo.assembleCount);
 
 		_level.text = planeInfo.level.ToString();
 		_planeName.text = TextLanguage.GetText(Calculator.TemplateIDToPrefabName(planeInfo.planeKind));
@@ -179,20 +179,20 @@ public class DetailGearInfoGUI : MonoBehaviour, IPopup
 		// With 3 entries, _gradeStats[0] and [1] are shown and the rest are hidden. upgradeStat
 		// must hold at least one entry.
 		List<PlaneStat> grades = planeInfo.upgradeStat;
-		int sibilingGrade = 1;
+		int siblingGrade = 1;
 		for (int i = 0; i < _gradeStats.Length; ++i)
 		{
-			if (sibilingGrade < grades.Count)
+			if (siblingGrade < grades.Count)
 			{
 				_gradeStats[i].gameObject.SetActive(true);
-				_gradeStats[i].SetPlaneStat(planeInfo.upgradeStat[sibilingGrade]);
+				_gradeStats[i].SetPlaneStat(planeInfo.upgradeStat[siblingGrade]);
 			}
 			else
 			{
 				_gradeStats[i].gameObject.SetActive(false);
 			}
 
-			++sibilingGrade;
+			++siblingGrade;
 		}
 
 		// The step is the spacing between the first two grade rows, so _gradeStats needs at least

@@ -28,16 +28,16 @@ public class EnemyCellGUI : MonoBehaviour
 	void OnPress(bool isDown)
 	{
 		// The current state must be a ScenarioMap, or this cast throws.
-		DuelX.ScenarioMap _boardControl = (DuelX.ScenarioMap)DuelX.StateBase.currentState;
+		DuelX.ScenarioMap boardControl = (DuelX.ScenarioMap)DuelX.StateBase.currentState;
 
 		// 항공기의 정보를 출력해준다.
-		_boardControl._enemyInfoPopupGUI.SetGearInfo(isDown, PlaneManager.instance.GetPlaneInfo(_templateID));
+		boardControl._enemyInfoPopupGUI.SetGearInfo(isDown, PlaneManager.instance.GetPlaneInfo(_templateID));
 
 		// 뒤에 배치된 지도마크와 상호작용이 되지 않게 해준다.
-		_boardControl._chapter1._mapScrollView.gameObject.SetActive(!isDown);
+		boardControl._chapter1._mapScrollView.gameObject.SetActive(!isDown);
 		// The lod view is optional and is toggled only when present.
-		if (_boardControl._chapter1._scenarioInfoGUI._lodView != null)
-			_boardControl._chapter1._scenarioInfoGUI._lodView.gameObject.SetActive(!isDown);
+		if (boardControl._chapter1._scenarioInfoGUI._lodView != null)
+			boardControl._chapter1._scenarioInfoGUI._lodView.gameObject.SetActive(!isDown);
 
 		// The cell stays red only while pressed.
 		if (isDown == true)

@@ -165,7 +165,7 @@ public class ScenarioManager : MonoBehaviour {
 				Dictionary<string, object> mission = json[id] as Dictionary<string, object>;
 				// ScsCnt is stored as a string in this format, so it is parsed rather than
 				// unboxed. It becomes the success count of the entry.
-				int chapter = int.Parse((string)mission["ScsCnt"]);
+				int successCount = int.Parse((string)mission["ScsCnt"]);
 				int scenarioScore = 0;
 				// The score arrives as a boxed long and is narrowed to int. Recorded scores are
 				// clamped to 2,000,000,000, so they fit.
@@ -173,10 +173,10 @@ public class ScenarioManager : MonoBehaviour {
 				// Only the exact string "1" marks the reward as complete. The saved star
 				// dictionary is kept as-is, not copied.
 				_scenarioData.Add(id, new ScenarioData(scenarioScore, mission["StarScr"] as Dictionary<string, object>, (string)mission["RwdCplt"] == "1" ? true : false,
-				                                       chapter, int.Parse((string)mission["FlCnt"])));
+				                                       successCount, int.Parse((string)mission["FlCnt"])));
 				// Only won missions (a count above 0) from 1 to 111 and from 128 to 223 qualify.
 				// The loop ascends, so the highest qualifying id wins.
-				if(chapter > 0 && (i <= 111 || (127 < i && i <= 223)))
+				if(successCount > 0 && (i <= 111 || (127 < i && i <= 223)))
 				{
 					nextMissionID = id;
 				}
@@ -1657,7 +1657,7 @@ public class ScenarioManager : MonoBehaviour {
             if (!_scenarioData[_currentScenarioID]._rewardCompletion)
             {
                 _scenarioData[_currentScenarioID]._rewardCompletion = isSuccess;
-                CheckAchiveUpdate(_currentScenarioID);
+                CheckAchievementUpdate(_currentScenarioID);
             }
             if (_scenarioData[_currentScenarioID]._score < score)
             {
@@ -1706,7 +1706,7 @@ public class ScenarioManager : MonoBehaviour {
         GamecenterMgr.Instance.ReportScore("LEADERBOARD_ID_PLACEHOLDER", (int)totalScore);
     }
 
-    private void CheckAchiveUpdate(string scenairoID)
+    private void CheckAchievementUpdate(string scenarioID)
     {
         // Tutorial clears report only this achievement, once missions 117, 122, 123 and 124 are
         // all complete.

@@ -24,7 +24,7 @@ public class VersionManager : MonoBehaviour
 	
 	private string _gearAssetBundleVersion;
 	
-	private IDictionary<string, string> _mapAssetBundleversion = new Dictionary<string, string>();
+	private IDictionary<string, string> _mapAssetBundleVersion = new Dictionary<string, string>();
 	
 	private EventCall _callback;
 	
@@ -114,15 +114,15 @@ public class VersionManager : MonoBehaviour
 			for (int i = 0; i < dataArray.Length; ++i) 
 			{
 				string[] strArr = dataArray[i].Split (new char[] { '\t', ' ' });
-				_mapAssetBundleversion[strArr[0]] = strArr[1];
+				_mapAssetBundleVersion[strArr[0]] = strArr[1];
 			}
 		}
 		else
 		{
 			for (BackgroundKind i = BackgroundKind.Map3; (int)i <= 12; ++ i) 
 			{
-				_mapAssetBundleversion[string.Format("{0}_Android.unity3d", i.ToString())] = "0";
-				_mapAssetBundleversion[string.Format("{0}_iPhone.unity3d", i.ToString())] = "0";
+				_mapAssetBundleVersion[string.Format("{0}_Android.unity3d", i.ToString())] = "0";
+				_mapAssetBundleVersion[string.Format("{0}_iPhone.unity3d", i.ToString())] = "0";
 			}
 				
 		}
@@ -349,20 +349,20 @@ public class VersionManager : MonoBehaviour
 				if(callback != null)
 				{
 					string key = string.Format("{0}_Android.unity3d", mapKind.ToString());
-					if(float.Parse(targetVersion) == float.Parse(_mapAssetBundleversion[key]))
+					if(float.Parse(targetVersion) == float.Parse(_mapAssetBundleVersion[key]))
 					{
 						yield return StartCoroutine(callback(true, mapKind));
 					}
 					else
 					{
 						yield return StartCoroutine(callback(false, mapKind));
-						_mapAssetBundleversion[key] = targetVersion;
+						_mapAssetBundleVersion[key] = targetVersion;
 						
 						string saveData = string.Empty;
 						
-						var datas = _mapAssetBundleversion.GetEnumerator();
+						var datas = _mapAssetBundleVersion.GetEnumerator();
 						
-						for (int i = 0; i < _mapAssetBundleversion.Count; ++i) 
+						for (int i = 0; i < _mapAssetBundleVersion.Count; ++i) 
 						{
 							datas.MoveNext ();
 							
@@ -424,7 +424,7 @@ public class VersionManager : MonoBehaviour
 	
 	public string GetMapVersion(BackgroundKind mapKind)
 	{
-		return _mapAssetBundleversion[string.Format("{0}_Android.unity3d", mapKind.ToString())];
+		return _mapAssetBundleVersion[string.Format("{0}_Android.unity3d", mapKind.ToString())];
 	}
 	private void ResultProjectGetData(Dictionary<string, object> json)
 	{

@@ -197,7 +197,7 @@ public class PlaneTests : GameTest
 		Fighter next = PlaneManager.instance.CreatePlayerPlane(PlaneManager.instance.GetPlaneInfo(21), new Vector3(-20f, 0f, 0f), false);
 		next.SetMoveTarget(Vector3.zero);
 		first.CameraOutRemove();
-		cam.PlaneChageCam(next, 1);
+		cam.PlaneChangeCam(next, 1);
 		Frames(30);
 		Assert.True(cam._thisTrans.position.x < -1f);
 		Frames(60);

@@ -18,7 +18,7 @@ namespace DuelX
 			_accountLoginView.ShowOtherAccountLogin();
 
 			// Receives login results while this state is active.
-			AppStartAccountSystem.instance.accountReslut = AccountSystemResult;
+			AppStartAccountSystem.instance.accountResult = AccountSystemResult;
 		}
 
 		public void AccountSystemResult(bool state)
@@ -26,7 +26,7 @@ namespace DuelX
 			if(state)
 			{
 				// Cleared on success, so a later result cannot switch to Main again.
-				AppStartAccountSystem.instance.accountReslut = null;
+				AppStartAccountSystem.instance.accountResult = null;
 				SwitchState(GameState.Main);
 			}
 			else

@@ -31,7 +31,7 @@ namespace DuelX
 			_changeTime = 0f;
 		}
 
-		public void PlaneChageCam(Fighter target, float changeTime)
+		public void PlaneChangeCam(Fighter target, float changeTime)
 		{
 			_target = target;
 			_changeTime = changeTime;

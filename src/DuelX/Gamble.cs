@@ -159,14 +159,14 @@ namespace DuelX
                     {
                         // Money is checked and charged only when CheckToRefreshTimeGamble calls
                         // this back.
-                        GambleSystem.instance.CheckToRefreshTimeGamble(GamebleSystemInitToBuyGear);
+                        GambleSystem.instance.CheckToRefreshTimeGamble(GambleSystemInitToBuyGear);
                     });
                     break;
                 }
             }
         }
 
-        private void GamebleSystemInitToBuyGear()
+        private void GambleSystemInitToBuyGear()
         {
             MoneySystem moneySystem = MoneySystem.instance;
             if (moneySystem.GetMoney(MoneyKind.Jewel) >= _gearPrice)
@@ -218,12 +218,12 @@ namespace DuelX
             }
             else
             {
-                MessageBox.instance.YesNoPopup(TextLanguage.GetText("GoldErrorMessage"), TextLanguage.GetText("Identify"), TextLanguage.GetText("AddGold"), null, ShopAddGlod);
+                MessageBox.instance.YesNoPopup(TextLanguage.GetText("GoldErrorMessage"), TextLanguage.GetText("Identify"), TextLanguage.GetText("AddGold"), null, ShopAddGold);
             }
 
         }
 
-        void ShopAddGlod()
+        void ShopAddGold()
         {
             StateMainGUI.instance._shopExchange.ShowExchangeGUI(ExchangeUnitKind.Gold);
         }

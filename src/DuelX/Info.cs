@@ -232,7 +232,7 @@ namespace DuelX
                 after.SetMoveTarget(before.thisTrans.position);   //타겟 포인트 지정하여 플레인교체
                 before.CameraOutRemove();
 
-                CamControl.camControl.PlaneChageCam(after, 1);
+                CamControl.camControl.PlaneChangeCam(after, 1);
 
                 _gearInfoGUI.SetPlaneInfo(planeInfo);
                 SetLeftRight(planeInven, planeInfo);
