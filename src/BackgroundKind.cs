@@ -1,5 +1,5 @@
 /// <summary>
-/// The play maps; the map bundles' versions count on Map3 being 3 and Map12 being 12.
+/// The play maps; the map bundles' versions count on Map2 to Map12 standing in this order.
 /// </summary>
 public enum BackgroundKind
 {

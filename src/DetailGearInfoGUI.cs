@@ -151,8 +151,6 @@ public class DetailGearInfoGUI : MonoBehaviour, IPopup
 
 		_typeIcon.spriteName = Calculator.GetGearTypeIconName(planeInfo);
 
-		int nGrade = (int)planeInfo.gearGrade;
-
 		// Both the icon tint and the grade sprite come from assembleCount, not gearGrade.
 		_typeIcon.color = Calculator.GearAssembleCountToColor(planeInfo.assembleCount);
 

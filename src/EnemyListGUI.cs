@@ -22,11 +22,11 @@ public class EnemyListGUI : MonoBehaviour
 			if (planeKinds[i] == 0 || planeKinds[i] > 122)
 				continue;
 
-			GameObject enemyCell = Instantiate(_cellPrefab) as GameObject;
+			GameObject enemyCell = Instantiate(_cellPrefab);
 
 			Transform cellTransform = enemyCell.transform;
 			cellTransform.parent = _table.transform;
-			cellTransform.localPosition = new Vector3((float)i, 0f, 0f);
+			cellTransform.localPosition = new Vector3(i, 0f, 0f);
 			cellTransform.localScale = Vector3.one;
 
 			enemyCell.GetComponent<EnemyCellGUI>().SetPlane(planeKinds[i], _enemyListCam);

@@ -135,9 +135,9 @@ public class ScenarioManager : MonoBehaviour {
 				// Stored highest star first: scores[0] is the Star3 value, scores[1] is Star2 and
 				// scores[2] is Star1.
 				int[] scores = new int[3]{
-						int.Parse((string)dictScore[string.Format("{0}{1}", (string)"Star", "3")]),
-						int.Parse((string)dictScore[string.Format("{0}{1}", (string)"Star", "2")]),
-						int.Parse((string)dictScore[string.Format("{0}{1}", (string)"Star", "1")])};
+						int.Parse((string)dictScore[string.Format("{0}{1}", "Star", "3")]),
+						int.Parse((string)dictScore[string.Format("{0}{1}", "Star", "2")]),
+						int.Parse((string)dictScore[string.Format("{0}{1}", "Star", "1")])};
 				_scenarioInfo[key].SetStarScore(scores);
 			}
         }

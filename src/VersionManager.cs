@@ -119,7 +119,7 @@ public class VersionManager : MonoBehaviour
 		}
 		else
 		{
-			for (BackgroundKind i = BackgroundKind.Map3; (int)i <= 12; ++ i) 
+			for (BackgroundKind i = BackgroundKind.Map3; i <= BackgroundKind.Map12; ++ i) 
 			{
 				_mapAssetBundleVersion[string.Format("{0}_Android.unity3d", i.ToString())] = "0";
 				_mapAssetBundleVersion[string.Format("{0}_iPhone.unity3d", i.ToString())] = "0";

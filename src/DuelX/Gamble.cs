@@ -298,8 +298,6 @@ namespace DuelX
 
         void FinishBuyGear(PlaneInfo planeInfo)
         {
-            var system = GambleSystem.instance;
-
             PlaneInventory.instance.AddPlane(planeInfo);
 
 
@@ -308,7 +306,6 @@ namespace DuelX
 
         void FinishBuyItem(ItemKind itemKind, int count)
         {
-            var system = GambleSystem.instance;
             ItemManager.instance.AddItemCount(Calculator.ToNewItemKind(itemKind), count);
 
             _gambleResultGUI.SetItemResult(Calculator.ToNewItemKind(itemKind), count);

@@ -84,7 +84,7 @@ namespace DuelX
             if (!ScenarioManager.instance.CheckMissionCompleteState("113"))
             {
                 GameObject prefab = Resources.Load<GameObject>("Prefab/DirectionObject/IntroMovie");
-                GameObject obj = (GameObject)Instantiate(prefab);
+                GameObject obj = Instantiate(prefab);
                 Transform trans = obj.transform;
                 trans.parent = transform.root;
 
@@ -322,7 +322,7 @@ namespace DuelX
             {
                 GameObject prefab = Resources.Load<GameObject>("Prefab/GUI/WeekAttendanceGUI");
 
-                GameObject weekGUI = (GameObject)GameObject.Instantiate(prefab);
+                GameObject weekGUI = GameObject.Instantiate(prefab);
                 Transform trans = weekGUI.transform;
                 trans.parent = transform;
 
@@ -344,7 +344,7 @@ namespace DuelX
         /// </summary>
         public void SpecialShopButton()
         {
-            GameObject obj = Instantiate(Resources.Load<GameObject>("Prefab/GUI/SpecialPackageGUI")) as GameObject;
+            GameObject obj = Instantiate(Resources.Load<GameObject>("Prefab/GUI/SpecialPackageGUI"));
             Transform objTrans = obj.transform;
             objTrans.parent = transform;
             objTrans.localPosition = Vector3.zero;
