@@ -42,9 +42,10 @@ public class VersionTests : GameTest
 		Assert.Equal("0", VersionManager.instance.GetMapVersion(BackgroundKind.Map12));
 
 		File.WriteAllText(Calculator.PathForDocumentsFile("Ver_Map.txt"), "");
-		VersionManager.instance.CheckVersion(() => called = false);
+		called = false;
+		VersionManager.instance.CheckVersion(() => called = true);
 		Frames(1);
-		Assert.False(called);
+		Assert.True(called);
 	}
 
 	[Fact]
